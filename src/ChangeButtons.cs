@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty behaviour; it holds no state or logic.
+/// </summary>
+public class ChangeButtons : MonoBehaviour
+{
+	public ChangeButtons ()
+	{
+	}
+
+	// Use this for initialization
+	void Start ()
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	}
+	
+
+}

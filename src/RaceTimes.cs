@@ -1,0 +1,142 @@
+using UnityEngine;
+
+/// <summary>
+/// Best-times screen: lists the stored best time for each of the six tracks, falling back to the
+/// track's localized name when no time is saved.
+/// </summary>
+public class RaceTimes : GUILocator
+{
+	public RaceTimes()
+	{
+	}
+
+	private void Awake()
+	{
+		this.butAudio = base.gameObject.AddComponent<AudioSource>();
+		this.butAudio.loop = false;
+		this.butAudio.playOnAwake = false;
+		this.butAudio.Stop();
+	}
+
+	private void Start()
+	{
+		this.levelSelTextX.style.normal.background = (Language.GetAsset("record") as Texture2D);
+		if (iasObject.ias != null)
+		{
+			// Requests a banner-size advert; this screen never draws it.
+			base.StartCoroutine(iasObject.ias.GetAdvert(iasObject.getIterator, MELRATEC.Enums.AdSize.Banner));
+		}
+	}
+
+	/// <summary>
+	/// Plays the click sound only when the passed button result is true and returns that result, so
+	/// it can wrap GUI.Button inside an if.
+	/// </summary>
+	private bool PlaySound(bool val)
+	{
+		if (val)
+		{
+			this.butAudio.PlayOneShot(this.buttonClip, 1f);
+		}
+		return val;
+	}
+
+	private void OnGUI()
+	{
+		Vector3 b = new Vector3(0f, 0f, 0f);
+		Quaternion q = Quaternion.Euler(0f, 0f, 0f);
+		// Same 1280x760 design-space scaling as the other menus.
+		Vector3 vector = new Vector3((float)Screen.width / 1280f, (float)Screen.height / 760f, 1f);
+		Matrix4x4 matrix = Matrix4x4.TRS(b, q, vector);
+		GUI.matrix = matrix;
+		this.LevelSelBG.UpdateRect();
+		this.levelSelTextX.UpdateRect();
+		GUI.Label(this.LevelSelBG.controlRect, this.LevelSelBG.text, this.LevelSelBG.style);
+		GUI.Label(this.levelSelTextX.controlRect, this.levelSelTextX.text, this.levelSelTextX.style);
+		this.buttonBack.UpdateRect();
+		if (this.PlaySound(GUI.Button(this.buttonBack.controlRect, this.buttonBack.text, this.buttonBack.style)))
+		{
+			// The back button goes to scene index 1.
+			Application.LoadLevel(1);
+		}
+		this.CanadaTime.UpdateRect();
+		this.CanadaTime.text = Language.Get("CANADA");
+		// An empty string means no time was saved, because GetString returns empty for a missing
+		// key.
+		string @string = PlayerPrefs.GetString("Canada");
+		if (@string != string.Empty)
+		{
+			this.CanadaTime.text = @string;
+		}
+		GUI.Label(this.CanadaTime.controlRect, this.CanadaTime.text, this.CanadaTime.style);
+		this.GermanyTime.UpdateRect();
+		this.GermanyTime.text = Language.Get("GERMANY");
+		string string2 = PlayerPrefs.GetString("Germany");
+		if (string2 != string.Empty)
+		{
+			this.GermanyTime.text = string2;
+		}
+		GUI.Label(this.GermanyTime.controlRect, this.GermanyTime.text, this.GermanyTime.style);
+		this.SpainTime.UpdateRect();
+		this.SpainTime.text = Language.Get("SPAIN");
+		string string3 = PlayerPrefs.GetString("Spain");
+		if (string3 != string.Empty)
+		{
+			this.SpainTime.text = string3;
+		}
+		GUI.Label(this.SpainTime.controlRect, this.SpainTime.text, this.SpainTime.style);
+		this.IndiaTime.UpdateRect();
+		this.IndiaTime.text = Language.Get("INDIA");
+		string string4 = PlayerPrefs.GetString("India");
+		if (string4 != string.Empty)
+		{
+			this.IndiaTime.text = string4;
+		}
+		GUI.Label(this.IndiaTime.controlRect, this.IndiaTime.text, this.IndiaTime.style);
+		this.MalaysiaTime.UpdateRect();
+		this.MalaysiaTime.text = Language.Get("MALAYSIA");
+		string string5 = PlayerPrefs.GetString("Malaysia");
+		if (string5 != string.Empty)
+		{
+			this.MalaysiaTime.text = string5;
+		}
+		GUI.Label(this.MalaysiaTime.controlRect, this.MalaysiaTime.text, this.MalaysiaTime.style);
+		this.UAETime.UpdateRect();
+		// The label key for this track is spelled "URE" while the saved-time key is "UAE"; the two
+		// need not match.
+		this.UAETime.text = Language.Get("URE");
+		string string6 = PlayerPrefs.GetString("UAE");
+		if (string6 != string.Empty)
+		{
+			this.UAETime.text = string6;
+		}
+		GUI.Label(this.UAETime.controlRect, this.UAETime.text, this.UAETime.style);
+	}
+
+	/// <summary>
+	/// Maps a rect from the 1280x760 design space to device pixels, e.g. x=640 on a 1920-wide
+	/// screen becomes 960.
+	/// </summary>
+	private Rect resizeGUI(Rect _rect)
+	{
+		float num = _rect.width / 1280f;
+		float num2 = num * (float)DisplayMetricsAndroid.WidthPixels;
+		float num3 = _rect.height / 760f;
+		float num4 = num3 * (float)DisplayMetricsAndroid.HeightPixels;
+		float num5 = _rect.x / 1280f * (float)DisplayMetricsAndroid.WidthPixels;
+		float num6 = _rect.y / 760f * (float)DisplayMetricsAndroid.HeightPixels;
+		return new Rect(num5, num6, num2, num4);
+	}
+
+	public GUILocator LevelSelBG;
+	public GUILocator levelSelTextX;
+	public GUILocator buttonBack;
+	public GUILocator CanadaTime;
+	public GUILocator GermanyTime;
+	public GUILocator MalaysiaTime;
+	public GUILocator SpainTime;
+	public GUILocator UAETime;
+	public GUILocator IndiaTime;
+	public AudioClip buttonClip;
+	private AudioSource butAudio;
+}

@@ -1,0 +1,47 @@
+using UnityEngine;
+
+/// <summary>
+/// Results screen showing a single menu button; pressing the button currently does nothing.
+/// </summary>
+public class ResultsGUI : MonoBehaviour
+{
+	public ResultsGUI()
+	{
+	}
+	private void Start()
+	{
+		// A unit rect scaled to device pixels gives the x and y scale factors that OnGUI uses as
+		// the GUI matrix, e.g. 1920 wide gives 1.5.
+		this.scaleRect = this.resizeGUI(new Rect(1f, 1f, 1f, 1f));
+	}
+	private Rect resizeGUI(Rect _rect)
+	{
+		float num = _rect.width / 1280f;
+		float num2 = num * (float)DisplayMetricsAndroid.WidthPixels;
+		float num3 = _rect.height / 760f;
+		float num4 = num3 * (float)DisplayMetricsAndroid.HeightPixels;
+		float num5 = _rect.x / 1280f * (float)DisplayMetricsAndroid.WidthPixels;
+		float num6 = _rect.y / 760f * (float)DisplayMetricsAndroid.HeightPixels;
+		return new Rect(num5, num6, num2, num4);
+	}
+	private void OnGUI()
+	{
+		Vector3 b = new Vector3(0f, 0f, 0f);
+		Quaternion q = Quaternion.Euler(0f, 0f, 0f);
+		Vector3 vector = new Vector3(this.scaleRect.width, this.scaleRect.height, 1f);
+		Matrix4x4 matrix = Matrix4x4.TRS(b, q, vector);
+		GUI.matrix = matrix;
+		// The button rect is never updated here, so it uses whatever controlRect already holds.
+		if (GUI.Button(this.menuButton.controlRect, this.menuButton.text, this.menuButton.style))
+		{
+		}
+	}
+#pragma warning disable 0168
+	private void Update()
+	{
+	}
+#pragma warning restore 0168
+	public GUILocator menuButton;
+
+	protected Rect scaleRect;
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+using AdmobAdLib;
+public class me : MonoBehaviour
+{
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+	}
+}

@@ -1,0 +1,68 @@
+using UnityEngine;
+
+/// <summary>
+/// Quit button drawn at a fixed rect in 1280x760 design space; pressing it plays the click sound
+/// and then quits the application.
+/// </summary>
+public class quitScript : GUILocator
+{
+	private void Awake()
+	{
+		// Needs an AudioSource already attached to this object, because this only looks one up and
+		// does not add it.
+		this.butAudio = (base.gameObject.GetComponent("AudioSource") as AudioSource);
+		this.butAudio.loop = false;
+		this.butAudio.playOnAwake = false;
+		this.butAudio.Stop();
+		this.text = Language.Get("QUIT_GAME");
+	}
+	private void Start()
+	{
+		// Design-space rect; the GUI matrix in OnGUI scales it to the screen.
+		this.tempRect = new Rect(750f, 610f, 450f, 160f);
+		// Scaling a unit rect gives the per-pixel factor from design space to device pixels. OnGUI
+		// uses the Screen size instead.
+		this.scaleRect = this.resizeGUI(new Rect(1f, 1f, 1f, 1f));
+	}
+	private void MouseUp()
+	{
+		Application.Quit();
+	}
+	private void onStart(bool mybool)
+	{
+	}
+	private void OnGUI()
+	{
+		Vector3 b = new Vector3(0f, 0f, 0f);
+		Quaternion q = Quaternion.Euler(0f, 0f, 0f);
+		Vector3 vector = new Vector3((float)Screen.width / 1280f, (float)Screen.height / 760f, 1f);
+		Matrix4x4 matrix = Matrix4x4.TRS(b, q, vector);
+		GUI.matrix = matrix;
+		if (this.PlaySound(GUI.Button(this.tempRect, this.text, this.style)))
+		{
+			this.MouseUp();
+		}
+	}
+	private bool PlaySound(bool val)
+	{
+		if (val)
+		{
+			this.butAudio.PlayOneShot(this.buttonClip, 1f);
+		}
+		return val;
+	}
+	private Rect resizeGUI(Rect _rect)
+	{
+		float num = _rect.width / 1280f;
+		float num2 = num * (float)DisplayMetricsAndroid.WidthPixels;
+		float num3 = _rect.height / 760f;
+		float num4 = num3 * (float)DisplayMetricsAndroid.HeightPixels;
+		float num5 = _rect.x / 1280f * (float)DisplayMetricsAndroid.WidthPixels;
+		float num6 = _rect.y / 760f * (float)DisplayMetricsAndroid.HeightPixels;
+		return new Rect(num5, num6, num2, num4);
+	}
+	protected Rect tempRect;
+	public AudioClip buttonClip;
+	private AudioSource butAudio;
+	public int leveltoload = 1;
+}
