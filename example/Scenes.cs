@@ -167,11 +167,135 @@ public static class Scenes
 		GUILocator menu = Loc(o, "MenuButton", 0, 0, 0, 0, "MENU");
 		menu.controlRect = new Rect(40, 600, 300, 100);
 		o.AddComponent<ResultsGUI>().menuButton = menu;
-		Obj("SiteButton", o).AddComponent<GUIAddSiteButton>().buttonClip = Click();
+		var site = Obj("SiteButton", o).AddComponent<GUIAddSiteButton>();
+		site.buttonClip = Click();
+		site.text = "Visit our site";
 		Loc<GUIAddToSiteButton>(o, "AddToSite", 800, 400, 400, 100, "", "Add to your site");
 	}
 
 	static void Race()
 	{
+		GameObject manager = Obj("_RaceManager");
+		var race = manager.AddComponent<Race_Manager>();
+		race.RaceLaps = 3;
+		manager.AddComponent<Collider>();
+
+		GameObject car = Obj("PlayerCar");
+		car.tag = "Player";
+		car.transform.position = new Vector3(250, 0, 100);
+		car.AddComponent<Rigidbody>();
+		car.AddComponent<Collider>();
+		car.AddComponent<RGKCar_Engine>();
+		car.AddComponent<CustomCar_HumanController>();
+		car.AddComponent<Racer_Register>().IsPlayer = true;
+		car.AddComponent<CheckCarOnSand>();
+		car.AddComponent<crashScript>().crashHighSpeedSound = new AudioClip { name = "crash", length = 1.5f };
+		car.AddComponent<SpeedometerUI>();
+		car.AddComponent<SpeedometerUIVehicleConnector>();
+		Obj("BlobShadow", car).AddComponent<BlobShadowController>();
+		GameObject target = Obj("_CameraTarget", car);
+		target.transform.position = new Vector3(250, 1, 100);
+		GameObject views = Obj("_CameraLocations", car);
+		View(views, "Hood", new Vector3(0, 1.2f, 0.5f), 70, false);
+		View(views, "Back", new Vector3(0, 1.5f, -1), 60, true);
+		View(views, "Bumper", new Vector3(0, 0.5f, 2), 80, false);
+
+		string[] rivals = { "RivalCar1", "RivalCar2" };
+		for (int i = 0; i < rivals.Length; i++)
+		{
+			GameObject rival = Obj(rivals[i]);
+			rival.transform.position = new Vector3(246 + 8 * i, 0, 110);
+			rival.AddComponent<Rigidbody>();
+			rival.AddComponent<Collider>();
+			rival.AddComponent<RGKCar_Engine>();
+			rival.AddComponent<Racer_Register>().RacerDistance = 10;
+			if (i == 0) rival.AddComponent<CrashControllerCSharp>().crashHighSpeedSound = new AudioClip { name = "crash high speed", length = 1.2f };
+		}
+
+		GameObject camera = Obj("_GameCamera");
+		camera.AddComponent<Camera>();
+		var jerk = camera.AddComponent<CameraJerk>();
+		jerk.DynamicFOVSettings.ActionFovEffectCurve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 1));
+		jerk.CamAnimations.Second3 = Pose(90, 2, 7);
+		jerk.CamAnimations.Second2 = Pose(45, 3, 8);
+		jerk.CamAnimations.Second1 = Pose(20, 3, 9);
+		jerk.CamAnimations.Second0 = Pose(0, 3, 9);
+		jerk.endCam = camera.AddComponent<EndCam>();
+		jerk.endCam.enabled = false;
+		race.RaceCamera = camera;
+
+		GameObject mapCamera = Obj("_MinimapCamera");
+		mapCamera.AddComponent<Camera>().enabled = false;
+		var map = mapCamera.AddComponent<Minimap>();
+		map.player = car.transform;
+		map.miniMap.normal.background = Art("MinimapTrack");
+		map.playerIcon.normal.background = Art("PlayerIcon");
+		map.enemyIcon.normal.background = Art("EnemyIcon");
+
+		GameObject intro = Obj("_IntroCamera");
+		var anim = intro.AddComponent<StartUpCamAnim>();
+		anim.StartUpCam = intro.AddComponent<Camera>();
+		anim.RaceCam = jerk;
+		anim.StartPos = Obj("StartPos").transform;
+		anim.StartPos.position = new Vector3(230, 20, 160);
+		anim.EndPos = Obj("EndPos").transform;
+		anim.EndPos.position = new Vector3(250, 4, 88);
+		anim._RaceManager = race;
+
+		GameObject ui = Obj("UI");
+		GameObject lapUI = Obj("LapUI", ui);
+		var info = lapUI.AddComponent<UpdateRaceInfoGui>();
+		info._RaceManager = race;
+		info.guiLap = Loc<GUILabel>(lapUI, "Lap", 20, 20, 200, 40);
+		info.guiPos = Loc<GUILabel>(lapUI, "Pos", 20, 60, 200, 40);
+		info.guiLaptime = Loc<GUILabel>(lapUI, "LapTime", 1060, 20, 200, 40);
+		info.guiTotalTime = Loc<GUILabel>(lapUI, "TotalTime", 1060, 60, 200, 40);
+		info.guiFogLogo = Loc<GUILabel>(lapUI, "FogLogo", 20, 700, 120, 40, "", "FOG");
+		GameObject hud = Obj("InGameGUI", ui);
+		var game = hud.AddComponent<InGameGUI>();
+		game.buttonClip = Click();
+		game.RaceUI = lapUI;
+		game.PauseMenu = Obj("PauseMenu", hud);
+		Loc<GUILabel>(game.PauseMenu, "PausedTitle", 440, 40, 400, 60, "", "PAUSED");
+		game.PauseMenu.SetActive(false);
+		game.soundsOffButton = Loc(hud, "SoundsOff", 1160, 120, 100, 60, "SOUND_OFF");
+		game.soundsOnButton = Loc(hud, "SoundsOn", 1160, 120, 100, 60, "SOUND_ON");
+		game.BK = Image(hud, "BK", 240, 100, 800, 560);
+		game.BK2 = Loc(hud, "BK2", 340, 150, 600, 200, "NITRO_OUT");
+		game.resume = Loc(hud, "Resume", 540, 140, 200, 80, "RESUME");
+		game.replay = Loc(hud, "Replay", 540, 240, 200, 80, "REPLAY");
+		game.quit = Loc(hud, "Quit", 540, 340, 200, 80, "QUIT");
+		game.moreGames = Loc(hud, "MoreGames", 540, 440, 200, 80, "MORE_GAMES");
+		game.defaultAd = Image(hud, "DefaultAd", 280, 200, 200, 200);
+		game.continueUpgrade = Loc(hud, "Continue", 440, 400, 180, 80, "CONTINUE");
+		game.upgradeButton = Loc(hud, "Upgrade", 660, 400, 180, 80, "UPGRADES");
+		game.helpButton = Loc(hud, "Help", 1160, 200, 100, 60, "HELP");
+		game.helpLabel = Loc(hud, "HelpLabel", 240, 100, 800, 400, "HELP_TEXT");
+		game.helpBackButton = Loc(hud, "HelpBack", 540, 540, 200, 80, "BACK");
+
+		GameObject sprite = Obj("Billboard");
+		sprite.transform.position = new Vector3(260, 3, 140);
+		sprite.AddComponent<Renderer>();
+		sprite.AddComponent<billboard>();
+		var frames = sprite.AddComponent<SpriteAnimationAuto>();
+		frames._uvTieX = 4;
+		frames._uvTieY = 2;
+		frames.startFrame = 0;
+		frames.endFrame = 7;
+		frames._fps = 10;
+	}
+
+	static void View(GameObject views, string name, Vector3 offset, float fov, bool back)
+	{
+		GameObject view = Obj(name, views);
+		view.transform.position = views.transform.parent.position + offset;
+		var helper = view.AddComponent<RGK_CameraPositionHelper>();
+		helper.FieldOfValue = fov;
+		helper.BackCamera = back;
+	}
+
+	static CameraJerk.StarUpCameraAnimationValues Pose(float angle, float height, float distance)
+	{
+		return new CameraJerk.StarUpCameraAnimationValues { CameraAngle = angle, CameraHeight = height, CameraDistance = distance };
 	}
 }

@@ -514,9 +514,10 @@ AdmobAdAgent.OnReceiveAdInterstitial += adLoaded;
 			}
 		}
 		
-		// cameraChanged is true when changeView is false.
+		// A changeView request (false) sets cameraChanged for one change and is then cleared.
 		if (microTrans.changeView == false) {
 			cameraChanged = true;
+			microTrans.changeView = true;
 		}else{
 			cameraChanged = false;
 		}

@@ -73,10 +73,13 @@ namespace UnityEngine
 			for (int i = 0; i < count && !QuitRequested; i++) Frame();
 		}
 
-		/// <summary>Runs one frame: Start, Update, coroutines, LateUpdate, OnGUI, then a pending scene load.</summary>
+		/// <summary>Runs one frame: physics, Start, Update, coroutines, LateUpdate, OnGUI, then a pending scene load.</summary>
 		public static void Frame()
 		{
 			Time.time += Time.deltaTime;
+			// Physics: each rigidbody moves at its velocity.
+			foreach (Rigidbody body in objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Rigidbody>()).ToArray())
+				body.transform.position += body.velocity * Time.deltaTime;
 			foreach (MonoBehaviour b in Live())
 				if (started.Add(b)) Send(b, "Start");
 			foreach (MonoBehaviour b in Live()) Send(b, "Update");

@@ -85,7 +85,7 @@ namespace UnityEngine
 				System.Type t = f.FieldType;
 				if (t == typeof(string)) f.SetValue(o, "");
 				else if (t.IsArray) f.SetValue(o, System.Array.CreateInstance(t.GetElementType(), 0));
-				else if (t.IsClass && t.IsSerializable && !typeof(Object).IsAssignableFrom(t) && t.GetConstructor(System.Type.EmptyTypes) != null)
+				else if (t.IsClass && (t.Attributes & TypeAttributes.Serializable) != 0 && !typeof(Object).IsAssignableFrom(t) && t.GetConstructor(System.Type.EmptyTypes) != null)
 				{
 					object value = System.Activator.CreateInstance(t);
 					Serialize(value, depth + 1);
