@@ -15,9 +15,8 @@ public static class Program
 		string line;
 		while (!Host.QuitRequested && (line = Console.ReadLine()) != null)
 		{
-			string[] word = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			if (word.Length == 0) continue;
-			try { Command(word); }
+			if (line.Trim().Length == 0) continue;
+			try { Command(line); }
 			catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException || e is NullReferenceException)
 			{
 				Console.WriteLine("? " + line + ": " + e.Message);
@@ -29,8 +28,9 @@ public static class Program
 
 	/// <summary>Feeds one command's input to the next frame, then runs one more so that the print
 	/// shows its result.</summary>
-	static void Command(string[] word)
+	public static void Command(string line)
 	{
+		string[] word = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		switch (word[0])
 		{
 			case "click": Host.Click(float.Parse(word[1]), float.Parse(word[2])); break;

@@ -57,7 +57,7 @@ public class SpriteAnimationAuto : MonoBehaviour
 		this.index += Time.deltaTime * this._fps;
 		if ((int)this.index != this._lastIndex)
 		{
-			if (this.index > (float)this.endFrame)
+			if (this.index >= (float)(this.endFrame + 1))
 			{
 				this.index = (float)this.startFrame;
 			}
