@@ -82,8 +82,10 @@ public static class Scenes
 		start.AddComponent<AudioSource>();
 		var startButton = start.AddComponent<GUIStartRaceButton>();
 		startButton.buttonClip = Click();
-		startButton.errorMessage = Loc(start, "ErrorMessage", 340, 200, 600, 200);
-		startButton.messageButton = Loc(start, "MessageButton", 540, 420, 200, 80, "OK");
+		startButton.errorMessage = Loc(start, "ErrorMessage", -0.5f, 200, 600, 200);
+		startButton.errorMessage.xAlign = GUILocator.xAlignmentType.MiddleRelative;
+		startButton.messageButton = Loc(start, "MessageButton", -0.5f, 420, 200, 80, "OK");
+		startButton.messageButton.xAlign = GUILocator.xAlignmentType.MiddleRelative;
 		startButton.loadingImage = Image(start, "LoadingImage", 0, 0, 1280, 760);
 		GameObject more = Obj("MoreGames", menu);
 		more.AddComponent<AudioSource>();

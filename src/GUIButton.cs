@@ -7,7 +7,8 @@ public class GUIButton : GUILocator {
 	
 	public Rect scaleR;
 	// Use this for initialization
-	void Start () {
+	protected override void Start () {
+	base.Start();
 	// A 1x1 input returns the width and height scale factors used by the GUI matrix.
 	scaleR = resizeGUI(new Rect(1,1,1,1));
 	}

@@ -6,7 +6,8 @@ using UnityEngine;
 public class GUILabel : GUILocator {
 public Rect scaleR;
 	// Use this for initialization
-	void Start () {
+	protected override void Start () {
+	base.Start();
 		// scaleR is computed but OnGUI scales from Screen instead.
 		scaleR = resizeGUI(new Rect(1,1,1,1));
 	}

@@ -45,7 +45,7 @@ public class GUILocator : MonoBehaviour
 	public string text = "NULL";	// String to pass into the GUI Object
 
 	
-	void Start()
+	protected virtual void Start()
 	{
 		// Empty keys skip localisation, leaving text and background as set in the inspector.
 		if( tagText != string.Empty )
@@ -72,8 +72,8 @@ public class GUILocator : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Rebuilds controlRect from alignment, offsets and size; call each frame before drawing so
-	/// display changes are picked up.
+	/// Rebuilds controlRect from alignment, offsets and size in the 1280x760 layout, which the
+	/// callers' GUI matrix scales to the screen; call each frame before drawing.
 	/// </summary>
 	public virtual void UpdateRect()
 	{
@@ -91,20 +91,20 @@ public class GUILocator : MonoBehaviour
 		{
 		case xAlignmentType.MiddleRelative:
 			// Offset is in widths, e.g. xOffset -0.5 with width 200 centres the control.
-			newX = (DisplayMetricsAndroid.WidthPixels / 2) + (newWidth*xOffset);
+			newX = (1280 / 2) + (newWidth*xOffset);
 			break;
 		case xAlignmentType.Middle:
-			newX = (DisplayMetricsAndroid.WidthPixels / 2) + xOffset;
+			newX = (1280 / 2) + xOffset;
 			break;
 		case xAlignmentType.Right:
-			// Right alignment anchors at the display's right edge, so xOffset usually needs to be
+			// Right alignment anchors at the layout's right edge, so xOffset usually needs to be
 			// negative to stay on screen.
-			newX = (DisplayMetricsAndroid.WidthPixels ) + xOffset;
+			newX = (1280 ) + xOffset;
 			break;
 		case xAlignmentType.RightRelative:
 			// RightRelative subtracts offset widths, e.g. offset 1 puts the right edge flush with
-			// the display.
-			newX = (DisplayMetricsAndroid.WidthPixels ) - (newWidth*xOffset);
+			// the layout's.
+			newX = (1280 ) - (newWidth*xOffset);
 			break;
 		case xAlignmentType.Left:
 		default:
@@ -116,18 +116,18 @@ public class GUILocator : MonoBehaviour
 		switch (yAlign)
 		{
 		case yAlignmentType.Center:
-			newY = (DisplayMetricsAndroid.HeightPixels/ 2 ) + yOffset;
+			newY = (760/ 2 ) + yOffset;
 			break;
 		case yAlignmentType.CenterRelative:
 			// Offset counted in heights, as in MiddleRelative.
-			newY = (DisplayMetricsAndroid.HeightPixels/ 2 ) + (newHeight*yOffset);
+			newY = (760/ 2 ) + (newHeight*yOffset);
 			break;
 		case yAlignmentType.Bottom:
-			newY = (DisplayMetricsAndroid.HeightPixels ) + yOffset;
+			newY = (760 ) + yOffset;
 			break;
 		case yAlignmentType.BottomRelative:
-			// Offset 1 sets the bottom edge flush with the display.
-			newY = (DisplayMetricsAndroid.HeightPixels) - (newHeight* yOffset);
+			// Offset 1 sets the bottom edge flush with the layout's.
+			newY = (760) - (newHeight* yOffset);
 			break;
 		case yAlignmentType.Top:
 		default:

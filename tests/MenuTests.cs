@@ -229,6 +229,15 @@ public class MenuTests
 		Host.Frame();
 		Assert.Equal("OK", l.text);
 		Assert.Equal("Languages/Assets/English/Flag", l.style.normal.background.name);
+		var label = new GameObject("Label").AddComponent<GUILabel>();
+		label.tagText = "UP";
+		var button = new GameObject("Button").AddComponent<GUIButton>();
+		button.tagText = "DOWN";
+		button.imageText = "Flag";
+		Host.Frame();
+		Assert.NotNull(Game.Drawn("UP"));
+		Assert.NotNull(Game.Drawn("DOWN"));
+		Assert.Equal("Languages/Assets/English/Flag", button.style.normal.background.name);
 	}
 
 	[Fact]
@@ -239,10 +248,22 @@ public class MenuTests
 		try
 		{
 			Game.Start("MainMenu", Returning);
-			Assert.Equal("(960, 30, 960x150)", Game.Drawn("Rally Racer").Rect.ToString());
+			Assert.Equal("(480, 30, 960x150)", Game.Drawn("Rally Racer").Rect.ToString());
 			Assert.Equal("(30, 990, 300x120)", Game.Drawn("Credits").Rect.ToString());
 			Game.Click("Credits");
 			Assert.Empty(Host.Events);
+			var centred = new GameObject("Centred").AddComponent<GUIButton>();
+			centred.text = "Centred";
+			centred.xAlign = GUILocator.xAlignmentType.Middle;
+			centred.xOffset = -100; centred.width = 200; centred.height = 80;
+			Host.Frame();
+			Assert.Equal("(810, 0, 300x120)", Game.Drawn("Centred").Rect.ToString());
+
+			Game.Start("MainMenu");
+			Assert.Equal("(510, 300, 900x300)", Host.Drawn[0].Rect.ToString());
+			Assert.Equal("(810, 630, 300x120)", Game.Drawn("OK").Rect.ToString());
+			Game.Click("OK");
+			Assert.NotNull(Game.Drawn("START GAME"));
 		}
 		finally
 		{
