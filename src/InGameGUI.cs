@@ -320,6 +320,7 @@ AdmobAdAgent.OnReceiveAdInterstitial += adLoaded;
 	this.upgradeButton.UpdateRect();
 	if(PlaySound(GUI.Button(this.upgradeButton.controlRect, this.upgradeButton.text, this.upgradeButton.style)))
 	{
+		removeEvents();
 		UnPauseGame();
 		// Unpause first; otherwise time scale and audio pause carry into the loaded scene.
 		Application.LoadLevel(9);
@@ -440,8 +441,9 @@ AdmobAdAgent.OnReceiveAdInterstitial += adLoaded;
 		// Lap UI comes back on every resume.
 		lapui.SetActiveRecursively(true);
 		
-		// Fetches a new in-house ad for the next pause; needs iasObject.ias set, unlike Start.
-		StartCoroutine(iasObject.ias.GetAdvert(FOG2.Enums.AdSize.large));
+		// Fetches a new in-house ad for the next pause, as Start does.
+		if(iasObject.ias != null)
+			StartCoroutine(iasObject.ias.GetAdvert(FOG2.Enums.AdSize.large));
 	}
 	
 	//GUI
@@ -499,8 +501,7 @@ AdmobAdAgent.OnReceiveAdInterstitial += adLoaded;
 			{
 				isSoundsOff = false;
 				AudioListener.volume = 0;
-				// Uses the component's own AudioSource; turning sound back on sets only the
-				// listener volume.
+				// Uses the component's own AudioSource, which plays the button clicks.
 				audio.volume = 0;
 			}
 		}
@@ -511,6 +512,7 @@ AdmobAdAgent.OnReceiveAdInterstitial += adLoaded;
 			{
 				isSoundsOff = true;
 				AudioListener.volume = 1;
+				audio.volume = 1;
 			}
 		}
 		

@@ -20,6 +20,7 @@ static class Game
 		Language.SwitchLanguage(LanguageCode.English);
 		AdmobAdAgent.OnAdShown = AdmobAdAgent.OnPresentScreenInterstitial = AdmobAdAgent.OnDismissScreenInterstitial = AdmobAdAgent.OnReceiveAdInterstitial = null;
 		AdmobAdAgent.OnFailedToReceiveAdInterstitial = null;
+		iasObject.ias = new iasObject();
 		Scenes.Start(System.Array.IndexOf(Scenes.Names, scene));
 		Host.Frame();
 	}

@@ -25,6 +25,11 @@ public class RaceHudTests
 		Game.Do("key Escape");
 		Paused(false);
 		Assert.Null(Game.Drawn("RESUME"));
+		iasObject.ias = null;
+		Game.Do("key Escape");
+		Game.Click("RESUME");
+		Paused(false);
+		Assert.DoesNotContain(Host.Events, e => e.StartsWith("exception"));
 	}
 
 	[Fact]
@@ -145,8 +150,8 @@ public class RaceHudTests
 		for (int run = 0; run < 2; run++)
 		{
 			microTrans.adAvailable = true;
-			Scenes.Start(3);
-			Host.Frames(2);
+			Game.Do("key Escape");
+			Game.Click("REPLAY");
 			AdmobAdAgent.OnDismissScreenInterstitial();
 			Host.Frame();
 			Paused(true);
@@ -155,5 +160,6 @@ public class RaceHudTests
 		}
 		Assert.Equal("ShopMenu", Scenes.Names[Application.loadedLevel]);
 		Assert.Equal(1f, Time.timeScale);
+		Assert.Null(AdmobAdAgent.OnDismissScreenInterstitial);
 	}
 }
