@@ -182,9 +182,9 @@ public class CameraJerk : MonoBehaviour, RacingGameKit.Interfaces.IRGKCamera {
 					curJerkAngle = MinJerkAngle;
 					curSpeed = JerkSpeed * 1;
 				}
-				// Degrees to radians; this rotation is applied after the follow position and
-				// LookAt, so it adds to that frame's roll.
-				transform.RotateAround(Vector3.forward,0.017453292f*curJerkAngle);
+				// Degrees to radians; this rotation about the view axis is applied after the follow
+				// position and LookAt, so it adds to that frame's roll.
+				transform.RotateAround(transform.forward,0.017453292f*curJerkAngle);
 			}
 		} 		
 	}
@@ -231,11 +231,12 @@ public class CameraJerk : MonoBehaviour, RacingGameKit.Interfaces.IRGKCamera {
 		{			
 			Transform points;
 			points = target_cache.parent.FindChild("_CameraLocations");
+			// A target without locations gets an empty list, so the cycle stays on the chase view.
+			this.CameraPositions = new List<RGK_CameraPositionHelper>();
 			
 			if(points != null)
 			{
 				// Back cameras are left out, so the cycle never uses them.
-				this.CameraPositions = new List<RGK_CameraPositionHelper>();
 				Component[] childs = points.GetComponentsInChildren(typeof(RGK_CameraPositionHelper));
 				foreach(Component tmp in childs)
 				{
@@ -246,8 +247,8 @@ public class CameraJerk : MonoBehaviour, RacingGameKit.Interfaces.IRGKCamera {
 				}
 			}	
 		}
-		else
-			this.CurrentCameraPosition = -1;
+		// A new target starts in the chase view.
+		this.CurrentCameraPosition = -1;
 	}
 
 	bool finishEnabled;

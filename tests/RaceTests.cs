@@ -55,6 +55,14 @@ public class RaceTests
 		Assert.Equal(-1, jerk.CurrentCameraPosition);
 		Assert.Null(jerk.transform.parent);
 		Assert.NotNull(jerk.target);
+
+		Scenes.Start(3);
+		GameObject.Find("_CameraLocations").name = "Scenery";
+		Host.Frames(126);
+		jerk = Game.Get<CameraJerk>("_GameCamera");
+		Game.Do("button CameraChange");
+		Assert.Equal(-1, jerk.CurrentCameraPosition);
+		Assert.DoesNotContain(Host.Events, e => e.StartsWith("exception"));
 	}
 
 	[Fact]
