@@ -34,7 +34,7 @@ public class CrashControllerCSharp : MonoBehaviour {
 	// Trigger a crashing sound.
 	public void Crash(float volumeFactor) {
 		if (volumeFactor > 0.3f) {	
-			carAudio.PlayOneShot(crashHighSpeedSound, crashHighVolume);
+			carAudio.PlayOneShot(crashHighSpeedSound, crashHighVolume * volumeFactor);
 		}
 	}
 }

@@ -179,7 +179,7 @@ public class Main2Menu : MonoBehaviour
 					this.errorMessage.text = "Information\n\nYou haven't unlocked this track yet. If you're stuck you can quickly unlock it on the 'Upgrade' menu.";
 					this._ShowMessage = true;
 				}
-				else
+				else if (!this._hasLoaded)
 				{
 					Debug.Log("Loading...");
 					base.StartCoroutine("LoadLevel");

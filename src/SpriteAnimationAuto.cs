@@ -48,7 +48,7 @@ public class SpriteAnimationAuto : MonoBehaviour
 		}
 		this.startFrame = Math.Max(0, this.startFrame);
 		// Set so that the first Update sees a new frame and applies the starting offset.
-		this._lastIndex = Math.Max(0, this.startFrame - 1);
+		this._lastIndex = this.startFrame - 1;
 		this.index = (float)this.startFrame;
 	}
 

@@ -41,7 +41,7 @@ public class crashScript : MonoBehaviour
 		// 0.9 plays and 0.7 does not.
 		if (volumeFactor > 0.8f)
 		{
-			this.carAudio.PlayOneShot(this.crashHighSpeedSound, this.crashHighVolume);
+			this.carAudio.PlayOneShot(this.crashHighSpeedSound, this.crashHighVolume * volumeFactor);
 		}
 	}
 	public AudioClip crashHighSpeedSound;

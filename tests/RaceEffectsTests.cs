@@ -44,16 +44,16 @@ public class RaceEffectsTests
 	}
 
 	[Theory]
-	[InlineData("hit 20", true)]
-	[InlineData("hit 5", false)]
-	[InlineData("hit 20 90", false)]
-	public void CrashSoundsPlayAboveTheirThresholds(string hit, bool playerCrashSounds)
+	[InlineData("hit 20", true, "1")]
+	[InlineData("hit 5", false, "0.7")]
+	[InlineData("hit 20 90", false, "0.65000004")]
+	public void CrashSoundsPlayAboveTheirThresholds(string hit, bool playerCrashSounds, string rivalVolume)
 	{
 		Game.Race();
 		Host.Events.Clear();
 		Game.Do(hit);
 		Assert.Equal(playerCrashSounds, Game.Happened("sound: crash at 1"));
-		Assert.True(Game.Happened("sound: crash high speed at 1"));
+		Assert.True(Game.Happened("sound: crash high speed at " + rivalVolume));
 		Host.Events.Clear();
 		Game.Get<CrashControllerCSharp>("RivalCar1").Crash(0.3f);
 		Game.Car().GetComponent<crashScript>().Crash(0.8f);
