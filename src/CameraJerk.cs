@@ -366,9 +366,9 @@ public class CameraJerk : MonoBehaviour, RacingGameKit.Interfaces.IRGKCamera {
 			
 			if(PositionChanging)
             {
-				transform.parent = ((Component)this.CameraPositions[this.CurrentCameraPosition]).transform.parent;
-				transform.position = ((Component)this.CameraPositions[this.CurrentCameraPosition]).transform.position;
-				transform.rotation = ((Component)this.CameraPositions[this.CurrentCameraPosition]).transform.rotation;
+				transform.parent = this.CameraPositions[this.CurrentCameraPosition].transform.parent;
+				transform.position = this.CameraPositions[this.CurrentCameraPosition].transform.position;
+				transform.rotation = this.CameraPositions[this.CurrentCameraPosition].transform.rotation;
 				this.CameraComponent.fov = this.CameraPositions[this.CurrentCameraPosition].FieldOfValue;
 				// Clearing target stops the follow code while parented to a fixed point.
 				this.target = null;

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class ChangeButtons : MonoBehaviour
 {
-	public ChangeButtons ()
-	{
-	}
-
 	// Use this for initialization
 	void Start ()
 	{

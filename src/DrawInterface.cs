@@ -9,10 +9,6 @@ public class DrawInterface : MonoBehaviour
 	public Font buttonFont;
 	
 
-	public DrawInterface ()
-	{
-	}
-
 	// Use this for initialization
 	void Start ()
 	{

@@ -55,10 +55,10 @@ public class GUILocator : MonoBehaviour
 	}
 	
 	private Rect resizeGUI(Rect _rect){
-		float rectWidthRatio = _rect.width/1280 * 1;
+		float rectWidthRatio = _rect.width/1280;
 		float scaleWidth = rectWidthRatio * DisplayMetricsAndroid.WidthPixels;
 		
-		float rectHeightRatio = _rect.height/760 * 1;
+		float rectHeightRatio = _rect.height/760;
 		float scaleHeight = rectHeightRatio * DisplayMetricsAndroid.HeightPixels;
 				
 		float rectStartXratio = _rect.x /1280;

@@ -7,9 +7,6 @@ using UnityEngine;
 /// </summary>
 public class Main2Menu : MonoBehaviour
 {
-	public Main2Menu()
-	{
-	}
 	private void Awake()
 	{
 		this.butAudio = base.gameObject.AddComponent<AudioSource>();
@@ -110,7 +107,6 @@ public class Main2Menu : MonoBehaviour
 			}
 			yield return 0;
 		}
-		yield break;
 	}
 	/// <summary>
 	/// Only matters if activation was switched off elsewhere; this coroutine never sets it to
@@ -126,7 +122,7 @@ public class Main2Menu : MonoBehaviour
 		Quaternion q = Quaternion.Euler(0f, 0f, 0f);
 		// Scales every rect from the 1280x760 design size to the real screen, e.g. a 1920x1140
 		// screen gives a factor of 1.5 on both axes.
-		Vector3 vector = new Vector3((float)Screen.width / 1280f, (float)Screen.height / 760f, 1f);
+		Vector3 vector = new Vector3(Screen.width / 1280f, Screen.height / 760f, 1f);
 		Matrix4x4 matrix = Matrix4x4.TRS(b, q, vector);
 		GUI.matrix = matrix;
 		this.LevelSelBG.UpdateRect();
@@ -205,7 +201,7 @@ public class Main2Menu : MonoBehaviour
 			{
 				// The downloaded advert is drawn at its own pixel size at a fixed spot in design
 				// space; without it a built-in fallback button is shown.
-				if (GUI.Button(new Rect(82f, 193f, (float)iasObject.ias.LoadedAdTexture.width, (float)iasObject.ias.LoadedAdTexture.height), iasObject.ias.LoadedAdTexture))
+				if (GUI.Button(new Rect(82f, 193f, iasObject.ias.LoadedAdTexture.width, iasObject.ias.LoadedAdTexture.height), iasObject.ias.LoadedAdTexture))
 				{
 					FOG.API.GoToExternalURL(iasObject.ias.LoadedAdInfo.Description);
 					Analytics.gua.beginHit(GoogleUniversalAnalytics.HitType.Event);

@@ -6,10 +6,6 @@ using UnityEngine;
 /// </summary>
 public class RaceTimes : GUILocator
 {
-	public RaceTimes()
-	{
-	}
-
 	private void Awake()
 	{
 		this.butAudio = base.gameObject.AddComponent<AudioSource>();
@@ -46,7 +42,7 @@ public class RaceTimes : GUILocator
 		Vector3 b = new Vector3(0f, 0f, 0f);
 		Quaternion q = Quaternion.Euler(0f, 0f, 0f);
 		// Same 1280x760 design-space scaling as the other menus.
-		Vector3 vector = new Vector3((float)Screen.width / 1280f, (float)Screen.height / 760f, 1f);
+		Vector3 vector = new Vector3(Screen.width / 1280f, Screen.height / 760f, 1f);
 		Matrix4x4 matrix = Matrix4x4.TRS(b, q, vector);
 		GUI.matrix = matrix;
 		this.LevelSelBG.UpdateRect();
@@ -120,11 +116,11 @@ public class RaceTimes : GUILocator
 	private Rect resizeGUI(Rect _rect)
 	{
 		float num = _rect.width / 1280f;
-		float num2 = num * (float)DisplayMetricsAndroid.WidthPixels;
+		float num2 = num * DisplayMetricsAndroid.WidthPixels;
 		float num3 = _rect.height / 760f;
-		float num4 = num3 * (float)DisplayMetricsAndroid.HeightPixels;
-		float num5 = _rect.x / 1280f * (float)DisplayMetricsAndroid.WidthPixels;
-		float num6 = _rect.y / 760f * (float)DisplayMetricsAndroid.HeightPixels;
+		float num4 = num3 * DisplayMetricsAndroid.HeightPixels;
+		float num5 = _rect.x / 1280f * DisplayMetricsAndroid.WidthPixels;
+		float num6 = _rect.y / 760f * DisplayMetricsAndroid.HeightPixels;
 		return new Rect(num5, num6, num2, num4);
 	}
 

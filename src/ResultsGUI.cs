@@ -5,9 +5,6 @@ using UnityEngine;
 /// </summary>
 public class ResultsGUI : MonoBehaviour
 {
-	public ResultsGUI()
-	{
-	}
 	private void Start()
 	{
 		// A unit rect scaled to device pixels gives the x and y scale factors that OnGUI uses as
@@ -17,11 +14,11 @@ public class ResultsGUI : MonoBehaviour
 	private Rect resizeGUI(Rect _rect)
 	{
 		float num = _rect.width / 1280f;
-		float num2 = num * (float)DisplayMetricsAndroid.WidthPixels;
+		float num2 = num * DisplayMetricsAndroid.WidthPixels;
 		float num3 = _rect.height / 760f;
-		float num4 = num3 * (float)DisplayMetricsAndroid.HeightPixels;
-		float num5 = _rect.x / 1280f * (float)DisplayMetricsAndroid.WidthPixels;
-		float num6 = _rect.y / 760f * (float)DisplayMetricsAndroid.HeightPixels;
+		float num4 = num3 * DisplayMetricsAndroid.HeightPixels;
+		float num5 = _rect.x / 1280f * DisplayMetricsAndroid.WidthPixels;
+		float num6 = _rect.y / 760f * DisplayMetricsAndroid.HeightPixels;
 		return new Rect(num5, num6, num2, num4);
 	}
 	private void OnGUI()
@@ -36,11 +33,9 @@ public class ResultsGUI : MonoBehaviour
 		{
 		}
 	}
-#pragma warning disable 0168
 	private void Update()
 	{
 	}
-#pragma warning restore 0168
 	public GUILocator menuButton;
 
 	protected Rect scaleRect;

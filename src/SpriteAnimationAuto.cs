@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class SpriteAnimationAuto : MonoBehaviour
 {
-	protected UnityEngine.Vector2 _size;
+	protected Vector2 _size;
 
 	protected Renderer _myRenderer;
 
@@ -29,7 +29,7 @@ public class SpriteAnimationAuto : MonoBehaviour
 
 	protected virtual void Start()
 	{
-		this._size = new UnityEngine.Vector2(1f / (float)this._uvTieX, 1f / (float)this._uvTieY);
+		this._size = new Vector2(1f / this._uvTieX, 1f / this._uvTieY);
 		this._myRenderer = base.renderer;
 		if (this._myRenderer == null)
 		{
@@ -49,7 +49,7 @@ public class SpriteAnimationAuto : MonoBehaviour
 		this.startFrame = Math.Max(0, this.startFrame);
 		// Set so that the first Update sees a new frame and applies the starting offset.
 		this._lastIndex = this.startFrame - 1;
-		this.index = (float)this.startFrame;
+		this.index = this.startFrame;
 	}
 
 	protected virtual void Update()
@@ -57,15 +57,15 @@ public class SpriteAnimationAuto : MonoBehaviour
 		this.index += Time.deltaTime * this._fps;
 		if ((int)this.index != this._lastIndex)
 		{
-			if (this.index >= (float)(this.endFrame + 1))
+			if (this.index >= this.endFrame + 1)
 			{
-				this.index = (float)this.startFrame;
+				this.index = this.startFrame;
 			}
 			int num = (int)this.index % this._uvTieX;
 			int num2 = (int)this.index / this._uvTieX;
 			// The V axis is flipped so that row 0 is the top row, e.g. with 2 rows row 0 has
 			// offset 0.5 and row 1 has offset 0.
-			Vector2 value = new Vector2((float)num * this._size.x, 1f - this._size.y - (float)num2 * this._size.y);
+			Vector2 value = new Vector2(num * this._size.x, 1f - this._size.y - num2 * this._size.y);
 			this._myRenderer.material.SetTextureOffset("_MainTex", value);
 			this._myRenderer.material.SetTextureScale("_MainTex", this._size);
 			this._lastIndex = (int)this.index;

@@ -7,9 +7,6 @@ using UnityEngine;
 /// </summary>
 public class StartUpCamAnim : MonoBehaviour
 {
-	public StartUpCamAnim()
-	{
-	}
 	private void Awake()
 	{
 		// Resets the time scale in case an earlier scene left the game paused; without it the

@@ -69,9 +69,9 @@ public class UpdateRaceInfoGui : MonoBehaviour
 		string result = "00:00:00";
 		if (TimeValue > 0f)
 		{
-			TimeSpan timeSpan = TimeSpan.FromSeconds((double)TimeValue);
-			float minutes = (float)timeSpan.Minutes;
-			float seconds = (float)timeSpan.Seconds;
+			TimeSpan timeSpan = TimeSpan.FromSeconds(TimeValue);
+			float minutes = timeSpan.Minutes;
+			float seconds = timeSpan.Seconds;
 			// Hundredths of a second, e.g. 65.437 gives 43.7, which the "00" format rounds to 44.
 			// Minutes beyond 59 wrap into hours, which are not shown.
 			float num = TimeValue * 100f % 100f;

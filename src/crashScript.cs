@@ -5,9 +5,6 @@ using UnityEngine;
 /// </summary>
 public class crashScript : MonoBehaviour
 {
-	public crashScript()
-	{
-	}
 	private void Awake()
 	{
 		this.carAudio = base.gameObject.AddComponent<AudioSource>();
@@ -19,11 +16,9 @@ public class crashScript : MonoBehaviour
 	private void Start()
 	{
 	}
-#pragma warning disable 0168
 	private void Update()
 	{
 	}
-#pragma warning restore 0168
 	private void OnCollisionEnter(Collision collInfo)
 	{
 		if (collInfo.contacts.Length > 0)
