@@ -85,7 +85,7 @@ public class CameraJerk : MonoBehaviour, RacingGameKit.Interfaces.IRGKCamera {
 	public StartUpAnimation CamAnimations;
 	
 	private float NewFov;
-	private float SpeedAs;
+	private float SpeedAsKM;
 	private float FovDif;
 	private float ActualFov;
 		
@@ -207,17 +207,17 @@ public class CameraJerk : MonoBehaviour, RacingGameKit.Interfaces.IRGKCamera {
 				this.DynamicFOVSettings.StartSpeed = 1;
 
 			// m/s to km/h, e.g. 25 m/s becomes 90 km/h.
-			this.SpeedAs = this.target_cache.parent.rigidbody.velocity.magnitude * 3.6f;
+			this.SpeedAsKM = this.target_cache.parent.rigidbody.velocity.magnitude * 3.6f;
 			this.FovDif = this.DynamicFOVSettings.MaxFov - this.DynamicFOVSettings.MinFov;
 
 			// Dynamic FoV only for the chase view; fixed views keep the FoV of their helper.
 			if(this.CurrentCameraPosition == -1)
             {         
-                if(this.SpeedAs >= this.DynamicFOVSettings.StartSpeed)
+                if(this.SpeedAsKM >= this.DynamicFOVSettings.StartSpeed)
                	{
 					// Curve input is (speed - start) / MaxSpeed, e.g. (90 - 20) / 250 = 0.28; the
 					// result scales the Min to Max FoV range.
-					this.NewFov = this.DynamicFOVSettings.ActionFovEffectCurve.Evaluate((this.SpeedAs - this.DynamicFOVSettings.StartSpeed) / this.DynamicFOVSettings.MaxSpeed);
+					this.NewFov = this.DynamicFOVSettings.ActionFovEffectCurve.Evaluate((this.SpeedAsKM - this.DynamicFOVSettings.StartSpeed) / this.DynamicFOVSettings.MaxSpeed);
 					this.ActualFov = this.DynamicFOVSettings.MinFov + this.FovDif * this.NewFov;
 					this.CameraComponent.fov = this.ActualFov;
                 }

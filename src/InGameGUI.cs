@@ -196,16 +196,16 @@ void Awake(){
 		// Reset waits until play is running so a paused car is not moved.
 		if(microTrans.resetCar == true && ispaused == false && drawNitroMessage == false){
 		
-			CustomCar_HumanController ccc =  GameObject.FindGameObjectWithTag("Player").GetComponent("CustomCar_HumanController") as CustomCar_HumanController;
+			CustomCar_HumanController humanController =  GameObject.FindGameObjectWithTag("Player").GetComponent("CustomCar_HumanController") as CustomCar_HumanController;
 			
 			
 			// Recovers only below 5 km/h; the request is cleared either way, so fast cars ignore
 			// it.
-			if(ccc.CarEngine.SpeedAsKM < 5){
+			if(humanController.CarEngine.SpeedAsKM < 5){
 
-			ccc.RecoverCar();
+			humanController.RecoverCar();
 			
-			ccc.externalRecover = true;
+			humanController.externalRecover = true;
 			
 			}
 			
@@ -458,7 +458,7 @@ AdmobAdAgent.OnReceiveAdInterstitial += adLoaded;
     GUI.matrix = matrix;
 	
 	// Read once per frame so all branches see the same value.
-	bool microVal = microTrans.pauseGame;
+	bool pauseRequested = microTrans.pauseGame;
 			
 	if(isHelpMenuOn)
 	{
@@ -484,7 +484,7 @@ AdmobAdAgent.OnReceiveAdInterstitial += adLoaded;
 		if (isPlayPressed == true )
 		{
 			// External code asks for a pause by setting microTrans.pauseGame.
-			if(microVal == true){
+			if(pauseRequested == true){
 		
 				PauseGame();
 			

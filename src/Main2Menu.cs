@@ -118,12 +118,12 @@ public class Main2Menu : MonoBehaviour
 	}
 	private void OnGUI()
 	{
-		Vector3 b = new Vector3(0f, 0f, 0f);
-		Quaternion q = Quaternion.Euler(0f, 0f, 0f);
+		Vector3 position = new Vector3(0f, 0f, 0f);
+		Quaternion angle = Quaternion.Euler(0f, 0f, 0f);
 		// Scales every rect from the 1280x760 design size to the real screen, e.g. a 1920x1140
 		// screen gives a factor of 1.5 on both axes.
-		Vector3 vector = new Vector3(Screen.width / 1280f, Screen.height / 760f, 1f);
-		Matrix4x4 matrix = Matrix4x4.TRS(b, q, vector);
+		Vector3 scale = new Vector3(Screen.width / 1280f, Screen.height / 760f, 1f);
+		Matrix4x4 matrix = Matrix4x4.TRS(position, angle, scale);
 		GUI.matrix = matrix;
 		this.LevelSelBG.UpdateRect();
 		this.LevelSelTitle.UpdateRect();

@@ -39,11 +39,11 @@ public class RaceTimes : GUILocator
 
 	private void OnGUI()
 	{
-		Vector3 b = new Vector3(0f, 0f, 0f);
-		Quaternion q = Quaternion.Euler(0f, 0f, 0f);
+		Vector3 position = new Vector3(0f, 0f, 0f);
+		Quaternion angle = Quaternion.Euler(0f, 0f, 0f);
 		// Same 1280x760 design-space scaling as the other menus.
-		Vector3 vector = new Vector3(Screen.width / 1280f, Screen.height / 760f, 1f);
-		Matrix4x4 matrix = Matrix4x4.TRS(b, q, vector);
+		Vector3 scale = new Vector3(Screen.width / 1280f, Screen.height / 760f, 1f);
+		Matrix4x4 matrix = Matrix4x4.TRS(position, angle, scale);
 		GUI.matrix = matrix;
 		this.LevelSelBG.UpdateRect();
 		this.levelSelTextX.UpdateRect();
@@ -59,52 +59,52 @@ public class RaceTimes : GUILocator
 		this.CanadaTime.text = Language.Get("CANADA");
 		// An empty string means no time was saved, because GetString returns empty for a missing
 		// key.
-		string @string = PlayerPrefs.GetString("Canada");
-		if (@string != string.Empty)
+		string savedCanada = PlayerPrefs.GetString("Canada");
+		if (savedCanada != string.Empty)
 		{
-			this.CanadaTime.text = @string;
+			this.CanadaTime.text = savedCanada;
 		}
 		GUI.Label(this.CanadaTime.controlRect, this.CanadaTime.text, this.CanadaTime.style);
 		this.GermanyTime.UpdateRect();
 		this.GermanyTime.text = Language.Get("GERMANY");
-		string string2 = PlayerPrefs.GetString("Germany");
-		if (string2 != string.Empty)
+		string savedGermany = PlayerPrefs.GetString("Germany");
+		if (savedGermany != string.Empty)
 		{
-			this.GermanyTime.text = string2;
+			this.GermanyTime.text = savedGermany;
 		}
 		GUI.Label(this.GermanyTime.controlRect, this.GermanyTime.text, this.GermanyTime.style);
 		this.SpainTime.UpdateRect();
 		this.SpainTime.text = Language.Get("SPAIN");
-		string string3 = PlayerPrefs.GetString("Spain");
-		if (string3 != string.Empty)
+		string savedSpain = PlayerPrefs.GetString("Spain");
+		if (savedSpain != string.Empty)
 		{
-			this.SpainTime.text = string3;
+			this.SpainTime.text = savedSpain;
 		}
 		GUI.Label(this.SpainTime.controlRect, this.SpainTime.text, this.SpainTime.style);
 		this.IndiaTime.UpdateRect();
 		this.IndiaTime.text = Language.Get("INDIA");
-		string string4 = PlayerPrefs.GetString("India");
-		if (string4 != string.Empty)
+		string savedIndia = PlayerPrefs.GetString("India");
+		if (savedIndia != string.Empty)
 		{
-			this.IndiaTime.text = string4;
+			this.IndiaTime.text = savedIndia;
 		}
 		GUI.Label(this.IndiaTime.controlRect, this.IndiaTime.text, this.IndiaTime.style);
 		this.MalaysiaTime.UpdateRect();
 		this.MalaysiaTime.text = Language.Get("MALAYSIA");
-		string string5 = PlayerPrefs.GetString("Malaysia");
-		if (string5 != string.Empty)
+		string savedMalaysia = PlayerPrefs.GetString("Malaysia");
+		if (savedMalaysia != string.Empty)
 		{
-			this.MalaysiaTime.text = string5;
+			this.MalaysiaTime.text = savedMalaysia;
 		}
 		GUI.Label(this.MalaysiaTime.controlRect, this.MalaysiaTime.text, this.MalaysiaTime.style);
 		this.UAETime.UpdateRect();
 		// The label key for this track is spelled "URE" while the saved-time key is "UAE"; the two
 		// need not match.
 		this.UAETime.text = Language.Get("URE");
-		string string6 = PlayerPrefs.GetString("UAE");
-		if (string6 != string.Empty)
+		string savedUAE = PlayerPrefs.GetString("UAE");
+		if (savedUAE != string.Empty)
 		{
-			this.UAETime.text = string6;
+			this.UAETime.text = savedUAE;
 		}
 		GUI.Label(this.UAETime.controlRect, this.UAETime.text, this.UAETime.style);
 	}
@@ -115,13 +115,13 @@ public class RaceTimes : GUILocator
 	/// </summary>
 	private Rect resizeGUI(Rect _rect)
 	{
-		float num = _rect.width / 1280f;
-		float num2 = num * DisplayMetricsAndroid.WidthPixels;
-		float num3 = _rect.height / 760f;
-		float num4 = num3 * DisplayMetricsAndroid.HeightPixels;
-		float num5 = _rect.x / 1280f * DisplayMetricsAndroid.WidthPixels;
-		float num6 = _rect.y / 760f * DisplayMetricsAndroid.HeightPixels;
-		return new Rect(num5, num6, num2, num4);
+		float rectWidthRatio = _rect.width / 1280f;
+		float scaleWidth = rectWidthRatio * DisplayMetricsAndroid.WidthPixels;
+		float rectHeightRatio = _rect.height / 760f;
+		float scaleHeight = rectHeightRatio * DisplayMetricsAndroid.HeightPixels;
+		float scaleStartX = _rect.x / 1280f * DisplayMetricsAndroid.WidthPixels;
+		float scaleStartY = _rect.y / 760f * DisplayMetricsAndroid.HeightPixels;
+		return new Rect(scaleStartX, scaleStartY, scaleWidth, scaleHeight);
 	}
 
 	public GUILocator LevelSelBG;

@@ -13,20 +13,20 @@ public class ResultsGUI : MonoBehaviour
 	}
 	private Rect resizeGUI(Rect _rect)
 	{
-		float num = _rect.width / 1280f;
-		float num2 = num * DisplayMetricsAndroid.WidthPixels;
-		float num3 = _rect.height / 760f;
-		float num4 = num3 * DisplayMetricsAndroid.HeightPixels;
-		float num5 = _rect.x / 1280f * DisplayMetricsAndroid.WidthPixels;
-		float num6 = _rect.y / 760f * DisplayMetricsAndroid.HeightPixels;
-		return new Rect(num5, num6, num2, num4);
+		float rectWidthRatio = _rect.width / 1280f;
+		float scaleWidth = rectWidthRatio * DisplayMetricsAndroid.WidthPixels;
+		float rectHeightRatio = _rect.height / 760f;
+		float scaleHeight = rectHeightRatio * DisplayMetricsAndroid.HeightPixels;
+		float scaleStartX = _rect.x / 1280f * DisplayMetricsAndroid.WidthPixels;
+		float scaleStartY = _rect.y / 760f * DisplayMetricsAndroid.HeightPixels;
+		return new Rect(scaleStartX, scaleStartY, scaleWidth, scaleHeight);
 	}
 	private void OnGUI()
 	{
-		Vector3 b = new Vector3(0f, 0f, 0f);
-		Quaternion q = Quaternion.Euler(0f, 0f, 0f);
-		Vector3 vector = new Vector3(this.scaleRect.width, this.scaleRect.height, 1f);
-		Matrix4x4 matrix = Matrix4x4.TRS(b, q, vector);
+		Vector3 position = new Vector3(0f, 0f, 0f);
+		Quaternion angle = Quaternion.Euler(0f, 0f, 0f);
+		Vector3 scale = new Vector3(this.scaleRect.width, this.scaleRect.height, 1f);
+		Matrix4x4 matrix = Matrix4x4.TRS(position, angle, scale);
 		GUI.matrix = matrix;
 		// The button rect is never updated here, so it uses whatever controlRect already holds.
 		if (GUI.Button(this.menuButton.controlRect, this.menuButton.text, this.menuButton.style))

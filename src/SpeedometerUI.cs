@@ -14,7 +14,7 @@ public class SpeedometerUI : MonoBehaviour
 
 	private XmlElement template;
 
-	public void LoadUITeemplate(string file)
+	public void LoadUITemplate(string file)
 	{
 		XmlDocument document = new XmlDocument();
 		document.LoadXml(new SpeedometerUIHelper().ReadXMLFile("Resources", file));

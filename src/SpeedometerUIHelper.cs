@@ -18,8 +18,8 @@ public class SpeedometerUIHelper
       StringReader oStringReader = null;
       // Resources are looked up by name without extension, so ".xml" is stripped. If nothing
       // matches, Load returns null and the next line throws.
-      TextAsset OSsharpXmlFile = (TextAsset)Resources.Load(FileName.Replace(".xml", string.Empty), typeof(TextAsset));
-      oStringReader = new StringReader(OSsharpXmlFile.ToString());                               // Create a stream for Reading
+      TextAsset oXmlFile = (TextAsset)Resources.Load(FileName.Replace(".xml", string.Empty), typeof(TextAsset));
+      oStringReader = new StringReader(oXmlFile.ToString());                               // Create a stream for Reading
       oStringReader.Read();
       sReturnString = oStringReader.ReadToEnd();
 

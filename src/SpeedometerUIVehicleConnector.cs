@@ -3,13 +3,13 @@ using UnityEngine;
 [AddComponentMenu ("")]
 public class SpeedometerUIVehicleConnector : MonoBehaviour
 {
-    private SpeedometerUI           oSpeedometerIU;
+    private SpeedometerUI           oSpeedometerUI;
     private RacingGameKit.RGKCar.RGKCar_Engine oEngine;
 
     void Start()
     {
-		oSpeedometerIU = GetComponent<SpeedometerUI>();
-        oSpeedometerIU.LoadUITeemplate("AbbathLike_2.xml");
+		oSpeedometerUI = GetComponent<SpeedometerUI>();
+        oSpeedometerUI.LoadUITemplate("AbbathLike_2.xml");
 		oEngine = GetComponent<RacingGameKit.RGKCar.RGKCar_Engine>();
 	}
 
@@ -19,9 +19,9 @@ public class SpeedometerUIVehicleConnector : MonoBehaviour
         // template shows.
         if (oEngine != null)
         {
-            oSpeedometerIU.Speed = oEngine.SpeedAsKM;
-            oSpeedometerIU.RPM = oEngine.RPM;
-			oSpeedometerIU.Gear = oEngine.Gear.ToString();
+            oSpeedometerUI.Speed = oEngine.SpeedAsKM;
+            oSpeedometerUI.RPM = oEngine.RPM;
+			oSpeedometerUI.Gear = oEngine.Gear.ToString();
         }
     
     }

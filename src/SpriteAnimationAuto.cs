@@ -61,12 +61,12 @@ public class SpriteAnimationAuto : MonoBehaviour
 			{
 				this.index = this.startFrame;
 			}
-			int num = (int)this.index % this._uvTieX;
-			int num2 = (int)this.index / this._uvTieX;
+			int column = (int)this.index % this._uvTieX;
+			int row = (int)this.index / this._uvTieX;
 			// The V axis is flipped so that row 0 is the top row, e.g. with 2 rows row 0 has
 			// offset 0.5 and row 1 has offset 0.
-			Vector2 value = new Vector2(num * this._size.x, 1f - this._size.y - num2 * this._size.y);
-			this._myRenderer.material.SetTextureOffset("_MainTex", value);
+			Vector2 offset = new Vector2(column * this._size.x, 1f - this._size.y - row * this._size.y);
+			this._myRenderer.material.SetTextureOffset("_MainTex", offset);
 			this._myRenderer.material.SetTextureScale("_MainTex", this._size);
 			this._lastIndex = (int)this.index;
 		}

@@ -40,26 +40,26 @@ public class UpdateRaceInfoGui : MonoBehaviour
 			// Position is the player's index in RegisteredRacers, plus one. The array of distances
 			// is filled but never read.
 			int count = this._RaceManager.RegisteredRacers.Count;
-			float[] array = new float[count];
+			float[] distances = new float[count];
+			int playerIndex = 0;
 			int i = 0;
-			int num2 = 0;
-			while (num2 < count)
+			while (i < count)
 			{
-				array[num2] = float.PositiveInfinity;
-				num2++;
+				distances[i] = float.PositiveInfinity;
+				i++;
 			}
-			num2 = 0;
-			while (num2 < this._RaceManager.RegisteredRacers.Count)
+			i = 0;
+			while (i < this._RaceManager.RegisteredRacers.Count)
 			{
-				array[num2] = this._RaceManager.RegisteredRacers[num2].RacerDistance;
-				if (this._RaceManager.RegisteredRacers[num2].IsPlayer)
+				distances[i] = this._RaceManager.RegisteredRacers[i].RacerDistance;
+				if (this._RaceManager.RegisteredRacers[i].IsPlayer)
 				{
-					i = num2;
+					playerIndex = i;
 					break;
 				}
-				num2++;
+				i++;
 			}
-			this.guiPos.text = "Pos   " + (i + 1).ToString() + "/" + this._RaceManager.RegisteredRacers.Count.ToString();
+			this.guiPos.text = "Pos   " + (playerIndex + 1).ToString() + "/" + this._RaceManager.RegisteredRacers.Count.ToString();
 		}
 	}
 
@@ -74,16 +74,16 @@ public class UpdateRaceInfoGui : MonoBehaviour
 			float seconds = timeSpan.Seconds;
 			// Hundredths of a second, e.g. 65.437 gives 43.7, which the "00" format rounds to 44.
 			// Minutes beyond 59 wrap into hours, which are not shown.
-			float num = TimeValue * 100f % 100f;
+			float hundredths = TimeValue * 100f % 100f;
 			if (ShowFraction)
 			{
 				if (FractionDecimals == 2f)
 				{
-					result = string.Format("{0:00}:{1:00}:{2:00}", minutes, seconds, num);
+					result = string.Format("{0:00}:{1:00}:{2:00}", minutes, seconds, hundredths);
 				}
 				else
 				{
-					result = string.Format("{0:00}:{1:00}:{2:0}", minutes, seconds, num);
+					result = string.Format("{0:00}:{1:00}:{2:0}", minutes, seconds, hundredths);
 				}
 			}
 			else

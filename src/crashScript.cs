@@ -25,9 +25,9 @@ public class crashScript : MonoBehaviour
 		{
 			// Impact strength times directness: speed saturates at 12.5 (12.5 * 0.08 = 1), and a
 			// glancing hit still counts as at least 0.3. The result is then mapped into 0.5-1.
-			float num = Mathf.Clamp01(collInfo.relativeVelocity.magnitude * 0.08f) * Mathf.Clamp01(0.3f + Mathf.Abs(Vector3.Dot(collInfo.relativeVelocity.normalized, collInfo.contacts[0].normal)));
-			num = num * 0.5f + 0.5f;
-			this.Crash(num);
+			float normalizedVelocity = Mathf.Clamp01(collInfo.relativeVelocity.magnitude * 0.08f) * Mathf.Clamp01(0.3f + Mathf.Abs(Vector3.Dot(collInfo.relativeVelocity.normalized, collInfo.contacts[0].normal)));
+			normalizedVelocity = normalizedVelocity * 0.5f + 0.5f;
+			this.Crash(normalizedVelocity);
 		}
 	}
 	public void Crash(float volumeFactor)
