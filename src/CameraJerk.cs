@@ -184,7 +184,7 @@ public class CameraJerk : MonoBehaviour, RacingGameKit.Interfaces.IRGKCamera {
 				}
 				// Degrees to radians; this rotation about the view axis is applied after the follow
 				// position and LookAt, so it adds to that frame's roll.
-				transform.RotateAround(transform.forward,0.017453292f*curJerkAngle);
+				transform.RotateAround(transform.forward,Mathf.Deg2Rad*curJerkAngle);
 			}
 		} 		
 	}

@@ -137,6 +137,7 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
+		public const float Deg2Rad = (float)(System.Math.PI / 180);
 		public static float Clamp01(float value) { return value < 0 ? 0 : value > 1 ? 1 : value; }
 		public static float Abs(float value) { return System.Math.Abs(value); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
