@@ -238,11 +238,10 @@ public class CameraJerk : MonoBehaviour, RacingGameKit.Interfaces.IRGKCamera {
 			{
 				// Back cameras are left out, so the cycle never uses them.
 				Component[] childs = points.GetComponentsInChildren(typeof(RGK_CameraPositionHelper));
-				foreach(Component tmp in childs)
+				foreach(RGK_CameraPositionHelper helper in childs)
 				{
-					RGK_CameraPositionHelper tmpHelper = (RGK_CameraPositionHelper)tmp;
-					if (!tmpHelper.BackCamera){
-						CameraPositions.Add(tmpHelper);
+					if (!helper.BackCamera){
+						CameraPositions.Add(helper);
 					}
 				}
 			}	

@@ -46,12 +46,12 @@ void OnGUI() {
 
 		// Flag width is the screen width less 170 px, split over widthenum columns; 1020 px and 5
 		// columns give flags 170 wide by 102 tall.
-		int var = (Screen.width - 170) / widthenum;
+		int flagWidth = (Screen.width - 170) / widthenum;
         GUILayout.Space(20);
         string current = Language.CurrentLanguage().ToString();
         // The current language is always the first button; choosing it keeps the language and only
         // marks it selected.
-        if(GUILayout.Button(Resources.Load("Languages/Assets/" + current + "/Flag") as Texture,  GUILayout.Height(var * .6f), GUILayout.Width(var)))
+        if(GUILayout.Button(Resources.Load("Languages/Assets/" + current + "/Flag") as Texture,  GUILayout.Height(flagWidth * .6f), GUILayout.Width(flagWidth)))
         {
             if(loadingScreen != null) {
 				loadingScreen.SetActive(true);
@@ -81,7 +81,7 @@ void OnGUI() {
 
 
 			if(GUILayout.Button(Resources.Load("Languages/Assets/" + language + "/Flag") as Texture,
-			                   GUILayout.Height(var * .6f), GUILayout.Width(var)))
+			                   GUILayout.Height(flagWidth * .6f), GUILayout.Width(flagWidth)))
 
 			{
 				Language.SwitchLanguage(language);
